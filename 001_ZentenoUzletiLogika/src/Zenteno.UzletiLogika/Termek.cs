@@ -5,7 +5,7 @@ namespace Zenteno.UzletiLogika
 {
     public enum Kategoriak
     {
-        MuszakiCikk, Muveszet, Divat, Allat, Kultura, OtthonKert, Sport, Jarmu, Egyeb, Ajandek
+        MuszakiCikk, Muveszet, Divat, Allat, Kultura, OtthonKert, Sport, Jarmu, Egyeb, Ajandek, HazUCS, Ruházat, Lakberendezés, Kert, Hirdetmenyek, Szerszamok, Halak_allatok
     }
     public class Termek : IComparable, IZentenoElem
     {
