@@ -24,7 +24,7 @@ namespace Zenteno.UzletiLogika
 
         public override string ToString()
         {
-            return String.Format("{0}, a nonprofit szervezet {1} közhasznú.",base.ToString(),kozhasznu ? "" : "nem ");
+            return String.Format("{0}, a nonprofit szervezet {1}közhasznú.",base.ToString(),kozhasznu ? "" : "nem ");
         }
     }
 }
