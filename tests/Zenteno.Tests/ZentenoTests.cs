@@ -139,6 +139,15 @@ namespace Zenteno.Tests
             MaradtMegAjandekException hiba = Assert.Throws<MaradtMegAjandekException>(() => piacter.AjandekOsztas(4));
             Assert.Equal("Megmaradt 1 db ajándék", hiba.Message);
             Assert.Equal("Richárd;Ecseri Kft.;Richárd;", ertesitettek);
+
+            piacter = KisPiacTer();   // több vásárolt termék kisebb értékeléssel: Richárd kap, nem Ecseri Kft.
+            piacter.Vasarlas("Péter", "Richárd", "körfűrész", 5, 1);
+            piacter.Vasarlas("Péter", "Richárd", "esztergagép", 5, 1);
+            piacter.Vasarlas("Állatfarm Zrt.", "Ecseri Kft.", "bárány", 4, 2);
+            ertesitettek = "";
+            piacter.meglepitKapott += v => ertesitettek += v.Nev + ";";
+            Assert.Throws<MaradtMegAjandekException>(() => piacter.AjandekOsztas(2));
+            Assert.Equal("Richárd;", ertesitettek);
         }
 
         [Fact]
@@ -148,6 +157,8 @@ namespace Zenteno.Tests
             vasarlo.Ertekel(1);
             vasarlo.Ertekel(2);
             Assert.Equal(2, vasarlo.Ertekeles);
+            vasarlo.Ertekeles = 5;
+            Assert.Equal(3, vasarlo.Ertekeles);
             Assert.Throws<NemLehetIlyetMegadniException>(() => vasarlo.Ertekel(0));
             Assert.Throws<NemLehetIlyetMegadniException>(() => vasarlo.Ertekel(6));
 

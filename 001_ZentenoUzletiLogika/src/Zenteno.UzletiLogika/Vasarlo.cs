@@ -29,7 +29,7 @@ namespace Zenteno.UzletiLogika
             {
                 return ErtekelesekAtlaga();
             }
-            set { Ertekeles = value; }
+            set { Ertekel(value); }
         }
 
         public override string ToString()

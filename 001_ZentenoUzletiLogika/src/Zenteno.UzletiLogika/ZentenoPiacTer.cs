@@ -237,7 +237,7 @@ namespace Zenteno.UzletiLogika
                 {
                     if (szint == Vasarlok.ListaHossza - 1)     //szint==n-1 levelnel vagyunk -> optimum ellenorzese
                     {
-                        if (OsszErtek(E) > OsszErtek(OPT) && OsszSuly(E) > OsszSuly(OPT))
+                        if (OsszErtek(E) > OsszErtek(OPT))
                         {
                             for (int j = 0; j < E.Length; j++)
                             {
