@@ -90,12 +90,12 @@ namespace Zenteno.UzletiLogika
         //lista vegere beszurasa metodus
         public void VegereBeszur(T_tipus ujElem)
         {
-            ListaElem<T_tipus> ujTeteje = new ListaElem<T_tipus>();
-            ujTeteje.Tartalom = ujElem;
+            ListaElem<T_tipus> ujListaElem = new ListaElem<T_tipus>();
+            ujListaElem.Tartalom = ujElem;
 
             if (Fej.Kovetkezo == null)
             {
-                Fej.Kovetkezo = ujTeteje;
+                Fej.Kovetkezo = ujListaElem;
             }
             else
             {
@@ -104,25 +104,25 @@ namespace Zenteno.UzletiLogika
                 {
                     eleje = eleje.Kovetkezo;
                 }
-                eleje.Kovetkezo = ujTeteje;
+                eleje.Kovetkezo = ujListaElem;
             }
         }
 
         //rendezetten beszuras nev szerint
         public void RendezettenBeszur(T_tipus ujElem)
         {
-            ListaElem<T_tipus> ujTeteje = new ListaElem<T_tipus>(ujElem);
+            ListaElem<T_tipus> ujListaElem = new ListaElem<T_tipus>(ujElem);
 
             if (Fej.Kovetkezo == null)
             {
-                Fej.Kovetkezo = ujTeteje;
+                Fej.Kovetkezo = ujListaElem;
             }
             else
             {
                 if (Fej.Kovetkezo.Tartalom.Nev.CompareTo(ujElem.Nev) == 1 || Fej.Kovetkezo.Tartalom.Nev.CompareTo(ujElem.Nev) == 0)
                 {
-                    ujTeteje.Kovetkezo = Fej.Kovetkezo;
-                    Fej.Kovetkezo = ujTeteje;
+                    ujListaElem.Kovetkezo = Fej.Kovetkezo;
+                    Fej.Kovetkezo = ujListaElem;
 
                 }
                 else
@@ -136,12 +136,12 @@ namespace Zenteno.UzletiLogika
                     }
                     if (curr == null)
                     {
-                        prev.Kovetkezo = ujTeteje;
+                        prev.Kovetkezo = ujListaElem;
                     }
                     else
                     {
-                        ujTeteje.Kovetkezo = curr;
-                        prev.Kovetkezo = ujTeteje;
+                        ujListaElem.Kovetkezo = curr;
+                        prev.Kovetkezo = ujListaElem;
                     }
                 }
             }
@@ -242,8 +242,8 @@ namespace Zenteno.UzletiLogika
 
         private class ListaBejaro<T1>:IEnumerator<T1>
         {
-            private ListaElem<T1> elsoElottiElem;
             private ListaElem<T1> elsoElem;
+            private ListaElem<T1> aktualisElem;
 
             /// <summary>
             /// Létrehoz egy bejárót az első elem elé, ezért továbbléptetés után onnan indul a Current.
@@ -251,8 +251,8 @@ namespace Zenteno.UzletiLogika
             /// <param name="elsoElem">A lista első elemének referenciája.</param>
             public ListaBejaro(ListaElem<T1> elsoElem)
             {
-                this.elsoElottiElem = elsoElem;
-                this.elsoElem = null;
+                this.elsoElem = elsoElem;
+                this.aktualisElem = null;
             }
 
             /// <summary>
@@ -260,7 +260,7 @@ namespace Zenteno.UzletiLogika
             /// </summary>
             public T1 Current
             {
-                get { return elsoElem.Tartalom; }
+                get { return aktualisElem.Tartalom; }
             }
 
             object IEnumerator.Current
@@ -273,26 +273,26 @@ namespace Zenteno.UzletiLogika
 
             public void Dispose()
             {
-                elsoElottiElem = null;
                 elsoElem = null;
+                aktualisElem = null;
             }
 
             public bool MoveNext()
             {
-                if (elsoElem == null)
+                if (aktualisElem == null)
                 {
-                    elsoElem = elsoElottiElem;
+                    aktualisElem = elsoElem;
                 }
                 else
                 {
-                    elsoElem = elsoElem.Kovetkezo;
+                    aktualisElem = aktualisElem.Kovetkezo;
                 }
-                return elsoElem != null;
+                return aktualisElem != null;
             }
 
             public void Reset()
             {
-                elsoElem = null;
+                aktualisElem = null;
             }
 
         }

@@ -183,15 +183,15 @@ namespace Zenteno.UzletiLogika
         //E: 0-1 vektor a kivalasztott vasarlokrol
         public double OsszSuly(bool[] E)
         {
-            double kar = 0;
+            double suly = 0;
             for (int i = 0; i < E.Length; i++)
             {
                 if (E[i])
                 {
-                    kar += Vasarlok.KeresIndex(i).Ertekeles;
+                    suly += Vasarlok.KeresIndex(i).Ertekeles;
                 }
             }
-            return kar;
+            return suly;
         }
         public double OsszErtek(bool[] E)
         {
